@@ -250,6 +250,10 @@ namespace CMS_WS_Windows_Player
 							sbTargetJs.Append(sPort);
 							sbTargetJs.Append("favicon.ico?x=\";");
 
+							// make the display's folder and put the shipped page beside it.
+							Directory.CreateDirectory(sDir + sFullScreenFile);
+							File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"LocalPlayer\mainPage.html"), sDir + "mainPage.html", true);
+
 							File.WriteAllText(sDir + sFullScreenFile + "\\targetList.js", sbTargetJs.ToString());
 
 							// target url setting.
