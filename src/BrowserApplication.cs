@@ -33,7 +33,8 @@ namespace CMS_WS_Windows_Player
         {
             get
             {
-                using (Bitmap bmp = this.Icon.ToBitmap())
+                using (Icon icon = this.Icon)
+                using (Bitmap bmp = icon.ToBitmap())
                 {
                     // The stream is left open, so the returned frame can still read the PNG after
                     // the bitmap is disposed.

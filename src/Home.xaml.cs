@@ -10,6 +10,7 @@ namespace CMS_WS_Windows_Player
 	using System.Windows.Forms;
 	using System.IO;
 	using System.Linq;
+	using System.Net;
 	using System.Text;
 	using System.Collections.Generic;
 	using MessageBox = System.Windows.MessageBox;
@@ -164,12 +165,12 @@ namespace CMS_WS_Windows_Player
 										, MessageBoxButton.OK, MessageBoxImage.Asterisk);
 
 									this.Data.Debuger.Print(new StackFrame(true), e.Message, false);
-									return;
+									continue;
 								}
 
 								sEdgePlayerPath = ((int.Parse(disInfo[count].Protocol) == 0) ? "http" : "https")
-									+ "://" + sIpPort + "/edgePlayer/display?group=" + disInfo[count].Group
-									+ "&user=" + disInfo[count].Username + "&pass=" + disInfo[count].Password + "&host=" + disInfo[count].Hostname;
+									+ "://" + sIpPort + "/edgePlayer/display?group=" + WebUtility.UrlEncode(disInfo[count].Group)
+									+ "&user=" + WebUtility.UrlEncode(disInfo[count].Username) + "&pass=" + WebUtility.UrlEncode(disInfo[count].Password) + "&host=" + WebUtility.UrlEncode(disInfo[count].Hostname);
 								sPort += ((int.Parse(disInfo[count].Protocol) == 0) ? "http://" : "https://") + sIpPort + "/";
 								break;
 							#endregion
@@ -199,7 +200,7 @@ namespace CMS_WS_Windows_Player
 										, MessageBoxButton.OK, MessageBoxImage.Asterisk);
 
 											this.Data.Debuger.Print(new StackFrame(true), e.Message, false);
-											return;
+											continue;
 										}
 									}
 								}
@@ -207,7 +208,7 @@ namespace CMS_WS_Windows_Player
 								{
 									MessageBox.Show(Application.Current.MainWindow, (string)FindResource("ErrorUnableConnect"), (string)FindResource("AppName")
 										, MessageBoxButton.OK, MessageBoxImage.Asterisk);
-									return;
+									continue;
 								}
 								sEdgePlayerPath = disInfo[count].LiteURL;
 								String[] sPlayback = new String[] { "playback" };
@@ -270,6 +271,7 @@ namespace CMS_WS_Windows_Player
 								{
 									listA.Add(procListItem.MainWindowHandle);
 								}
+								procListItem.Dispose();
 							}
 							this.Data.Debuger.Print(new StackFrame(true), "oldHwnd=" + listA.Count.ToString(), false);
 
@@ -296,9 +298,13 @@ namespace CMS_WS_Windows_Player
 							browserProcess.Refresh();
 							this.Data.Debuger.Print(new StackFrame(true), "browserProcess.MainWindowHandle=" + browserProcess.MainWindowHandle, false);
 
-							// get the fullscreen browser handle.
-							while (true)
+							// get the fullscreen browser handle, waiting at most 30 seconds.
+							for (int iWait = 0; ; iWait++)
 							{
+								if (300 == iWait)
+								{
+									throw new TimeoutException("No new browser window appeared.");
+								}
 								Thread.Sleep(100);
 								foreach (Process procListItem in Process.GetProcessesByName(sBrowser.Replace(".exe", "")))
 								{
@@ -306,6 +312,7 @@ namespace CMS_WS_Windows_Player
 									{
 										listB.Add(procListItem.MainWindowHandle);
 									}
+									procListItem.Dispose();
 								}
 								List<IntPtr> ret = listB.Except(listA).ToList();
 								this.Data.Debuger.Print(new StackFrame(true), "newNotold=" + ret.Count.ToString(), false);
@@ -322,6 +329,9 @@ namespace CMS_WS_Windows_Player
 						{
 							this.Data.Debuger.Print(new StackFrame(true), e.GetType().FullName, false);
 							this.Data.Debuger.Print(new StackFrame(true), e.Message, false);
+							MessageBox.Show(Application.Current.MainWindow, (string)FindResource("ErrorBrowserStart"), (string)FindResource("AppName")
+								, MessageBoxButton.OK, MessageBoxImage.Asterisk);
+							continue;
 						}
 
 						// move the browser to the specific position.
@@ -389,9 +399,11 @@ namespace CMS_WS_Windows_Player
 							// if any browser is not closed, prompt close it.
 							MessageBox.Show(Application.Current.MainWindow, (string)FindResource("WarningBrowserExist"), (string)FindResource("AppName")
 										, MessageBoxButton.OK, MessageBoxImage.Asterisk);
+							MessageBoxManager.Unregister();
 							i = sc.Length;
 							break;
 						}
+						procListItem.Dispose();
 					}
 				}
 			}
