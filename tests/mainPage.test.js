@@ -17,7 +17,10 @@ test("mainPage keeps probing while the server fails, then opens the target", asy
 	let arrived;
 	const onTarget = new Promise((resolve) => { arrived = resolve; });
 	const server = http.createServer((request, response) => {
-		requests.push(request.url);
+		// The browser asks for the target's own /favicon.ico on its own; that is not the page's.
+		if ("/favicon.ico" !== request.url) {
+			requests.push(request.url);
+		}
 		if (request.url.startsWith("/favicon.ico?x=")) {
 			if (0 < failures--) {
 				response.writeHead(503).end();
@@ -43,12 +46,13 @@ test("mainPage keeps probing while the server fails, then opens the target", asy
 	const browser = spawn(process.env.CHROMIUM || "/usr/bin/chromium", ["--headless", "--no-sandbox", "--disable-gpu",
 		"--disable-quic", "--no-first-run", "--disable-background-networking", "--disable-component-update",
 		"--disable-sync", "--user-data-dir=" + path.join(sDir, "profile"),
-		"file://" + path.join(sDir, "mainPage.html") + "?display=1"], { stdio: "ignore" });
+		"file://" + path.join(sDir, "mainPage.html") + "?display=1"], { stdio: "ignore", detached: true });
 	const exited = new Promise((resolve) => browser.on("exit", resolve));
 	const timeout = setTimeout(() => arrived("timeout"), 30000);
 	const result = await onTarget;
 	clearTimeout(timeout);
-	browser.kill();
+	// Kills the whole process group, so that no helper process still writes to the profile.
+	process.kill(-browser.pid, "SIGKILL");
 	await exited;
 	server.close();
 	fs.rmSync(sDir, { recursive: true, force: true, maxRetries: 10, retryDelay: 200 });
