@@ -138,7 +138,7 @@ namespace CMS_WS_Windows_Player
 				{
 					if (disInfo[count].PlaybackSetting == "Enable")
 					{
-						String sPort = "";
+						String sServerUrl = "";
 						String sIpPort = "";
 						int uiType = int.Parse(disInfo[count].Mode);
 						
@@ -171,7 +171,7 @@ namespace CMS_WS_Windows_Player
 								sEdgePlayerPath = ((int.Parse(disInfo[count].Protocol) == 0) ? "http" : "https")
 									+ "://" + sIpPort + "/edgePlayer/display?group=" + WebUtility.UrlEncode(disInfo[count].Group)
 									+ "&user=" + WebUtility.UrlEncode(disInfo[count].Username) + "&pass=" + WebUtility.UrlEncode(disInfo[count].Password) + "&host=" + WebUtility.UrlEncode(disInfo[count].Hostname);
-								sPort += ((int.Parse(disInfo[count].Protocol) == 0) ? "http://" : "https://") + sIpPort + "/";
+								sServerUrl += ((int.Parse(disInfo[count].Protocol) == 0) ? "http://" : "https://") + sIpPort + "/";
 								break;
 							#endregion
 							case 1:
@@ -213,14 +213,14 @@ namespace CMS_WS_Windows_Player
 								sEdgePlayerPath = disInfo[count].LiteURL;
 								String[] sPlayback = new String[] { "playback" };
 								String[] sTemp = sEdgePlayerPath.Split(sPlayback, System.StringSplitOptions.RemoveEmptyEntries);
-								sPort += sTemp[0];
+								sServerUrl += sTemp[0];
 								break;
 							#endregion
 							case 2:
 							#region
 								sIpPort = disInfo[count].MeetingIPAdress;
 								sEdgePlayerPath =  ((int.Parse(disInfo[count].MeetingProtocol) == 0) ? "http://" : "https://") + sIpPort + "/meeting/display/" + disInfo[count].MeetingRoomId;
-								sPort += ((int.Parse(disInfo[count].MeetingProtocol) == 0) ? "http://" : "https://") + sIpPort + "/";
+								sServerUrl += ((int.Parse(disInfo[count].MeetingProtocol) == 0) ? "http://" : "https://") + sIpPort + "/";
 
 							break;
 							#endregion
@@ -243,12 +243,12 @@ namespace CMS_WS_Windows_Player
 							// make fullscreen dirctory.
 							String sFullScreenFile = "player" + (count + 1);
 							
-							// orginal sPort string -> sEdgePlayerPath string.
+							// orginal sServerUrl string -> sEdgePlayerPath string.
 							// reconfigure target.js for full screen.
 							StringBuilder sbTargetJs = new StringBuilder("var target=\"");
 							sbTargetJs.Append(sEdgePlayerPath);
 							sbTargetJs.Append("\";\nvar netTest=\"");
-							sbTargetJs.Append(sPort);
+							sbTargetJs.Append(sServerUrl);
 							sbTargetJs.Append("favicon.ico?x=\";");
 
 							// make the display's folder and put the shipped page beside it.
@@ -262,18 +262,18 @@ namespace CMS_WS_Windows_Player
 							sLocalPlayerTar = sLocalPlayerTar.Replace("\\", "/");
 
 							// Get all specific browser process
-							List<IntPtr> listA = new List<IntPtr>();
-							List<IntPtr> listB = new List<IntPtr>();
-							// Make the current browser hwnd store in listA which are not the fullscreen hwnd.
+							List<IntPtr> listOldHwnd = new List<IntPtr>();
+							List<IntPtr> listCurrentHwnd = new List<IntPtr>();
+							// Make the current browser hwnd store in listOldHwnd which are not the fullscreen hwnd.
 							foreach (Process procListItem in Process.GetProcessesByName(sBrowser.Replace(".exe", "")))
 							{
 								if (procListItem.MainWindowHandle != IntPtr.Zero)
 								{
-									listA.Add(procListItem.MainWindowHandle);
+									listOldHwnd.Add(procListItem.MainWindowHandle);
 								}
 								procListItem.Dispose();
 							}
-							this.Data.Debuger.Print(new StackFrame(true), "oldHwnd=" + listA.Count.ToString(), false);
+							this.Data.Debuger.Print(new StackFrame(true), "oldHwnd=" + listOldHwnd.Count.ToString(), false);
 
 							// browser set.
 							browserProcess.StartInfo = new ProcessStartInfo(sBrowser
@@ -310,11 +310,11 @@ namespace CMS_WS_Windows_Player
 								{
 									if (procListItem.MainWindowHandle != IntPtr.Zero)
 									{
-										listB.Add(procListItem.MainWindowHandle);
+										listCurrentHwnd.Add(procListItem.MainWindowHandle);
 									}
 									procListItem.Dispose();
 								}
-								List<IntPtr> ret = listB.Except(listA).ToList();
+								List<IntPtr> ret = listCurrentHwnd.Except(listOldHwnd).ToList();
 								this.Data.Debuger.Print(new StackFrame(true), "newNotold=" + ret.Count.ToString(), false);
 
 								if (0 < ret.Count)
@@ -355,10 +355,10 @@ namespace CMS_WS_Windows_Player
 		/// <param name="e"></param>
 		private void OnBnPlaybackClick(object sender, RoutedEventArgs e)
 		{
-			Button bnSettings = (Button)sender;
-			bnSettings.IsEnabled = false;
+			Button bnClicked = (Button)sender;
+			bnClicked.IsEnabled = false;
 			tryToPlayback();
-			bnSettings.IsEnabled = true;
+			bnClicked.IsEnabled = true;
 		}
 		
 		/// <summary>
