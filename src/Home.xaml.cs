@@ -211,9 +211,7 @@ namespace CMS_WS_Windows_Player
 									continue;
 								}
 								sEdgePlayerPath = disInfo[count].LiteURL;
-								String[] sPlayback = new String[] { "playback" };
-								String[] sTemp = sEdgePlayerPath.Split(sPlayback, System.StringSplitOptions.RemoveEmptyEntries);
-								sServerUrl += sTemp[0];
+								sServerUrl += sEdgePlayerPath.Split(new String[] { "playback" }, System.StringSplitOptions.RemoveEmptyEntries)[0];
 								break;
 							#endregion
 							case 2:
